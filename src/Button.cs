@@ -43,6 +43,9 @@ public class Button : MonoBehaviour {
 		case Buttons.PopUpResetScores:
 			auxAnim.Play();
 			break;
+		case Buttons.CancelResetScores:
+			auxAnim.Play();
+			break;
 		case Buttons.Retry:
 			Debug.Log("Retry");
 			Application.LoadLevel(Application.loadedLevel);

@@ -58,7 +58,7 @@ public class ScoreScreen : MonoBehaviour {
 			// A level unlocks only when playing the highest level reached, with a score at or
 			// above that level's threshold, and below level 10.
 			if(mode == GameMode.Modes.Unlock && GameMode.level == GameMode.progress 
-				&& score >= GameMode.unlockScores[GameMode.level - 1] && GameMode.level < 10){
+				&& GameMode.level < 10 && score >= GameMode.unlockScores[GameMode.level - 1]){
 
 				GameMode.progress += 1;
 				PlayerPrefs.SetInt("Progress", GameMode.progress);
@@ -70,23 +70,23 @@ public class ScoreScreen : MonoBehaviour {
 		scoreTextMesh.text = score.ToString();
 		
 		// The achievement is reported on every qualifying score, not only on a new high score.
-		if(mode == GameMode.Modes.Unlock && score >= GameMode.unlockScores[GameMode.level - 1] && GameMode.level < 10){
+		if(mode == GameMode.Modes.Unlock && GameMode.level < 10 && score >= GameMode.unlockScores[GameMode.level - 1]){
 
 			if(User.isLogged > 0){
 				
 				string levelindex = string.Empty;
 				// Levels outside 2 to 11 leave the id empty.
 				switch(GameMode.level){
-				case 2: { levelindex = "ACHIEVEMENT_ID_LEVEL_2";  break; }
-				case 3: { levelindex = "ACHIEVEMENT_ID_LEVEL_3";  break; }
-				case 4: { levelindex = "ACHIEVEMENT_ID_LEVEL_4";  break; }
-				case 5: { levelindex = "ACHIEVEMENT_ID_LEVEL_5"; break; }
-				case 6: { levelindex = "ACHIEVEMENT_ID_LEVEL_6"; break; }
-				case 7: { levelindex = "ACHIEVEMENT_ID_LEVEL_7"; break; }
-				case 8: { levelindex = "ACHIEVEMENT_ID_LEVEL_8"; break; }
-				case 9: { levelindex = "ACHIEVEMENT_ID_LEVEL_9"; break; }
-				case 10: { levelindex = "ACHIEVEMENT_ID_LEVEL_10"; break; }
-				case 11: { levelindex = "ACHIEVEMENT_ID_LEVEL_11"; break; }
+				case 2: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_2;  break; }
+				case 3: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_3;  break; }
+				case 4: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_4;  break; }
+				case 5: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_5; break; }
+				case 6: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_6; break; }
+				case 7: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_7; break; }
+				case 8: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_8; break; }
+				case 9: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_9; break; }
+				case 10: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_10; break; }
+				case 11: { levelindex = GooglePlayGameServices.ACHIEVEMENT_UNLOCK_LVL_11; break; }
 				}
 				
 				Social.ReportProgress(levelindex, 100.0f, (bool success) => {
@@ -103,46 +103,46 @@ public class ScoreScreen : MonoBehaviour {
 			if(mode == GameMode.Modes.Unlock){
 				
 				switch(GameMode.level){
-				case 2: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_2"; break; }
-				case 3: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_3"; break; }
-				case 4: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_4"; break; }
-				case 5: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_5"; break; }
-				case 6: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_6"; break; }
-				case 7: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_7"; break; }
-				case 8: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_8"; break; }
-				case 9: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_9"; break; }
-				case 10: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_10"; break; }
-				case 11: { gpsIds = "LEADERBOARD_ID_NORMAL_LEVEL_11"; break; }
+				case 2: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_1; break; }
+				case 3: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_2; break; }
+				case 4: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_3; break; }
+				case 5: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_4; break; }
+				case 6: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_5; break; }
+				case 7: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_6; break; }
+				case 8: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_7; break; }
+				case 9: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_8; break; }
+				case 10: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_9; break; }
+				case 11: { gpsIds = GooglePlayGameServices.LEADERBOARD_LVL_10; break; }
 				}
 				
 			} else if(mode == GameMode.Modes.TimeTrial){
 				
 				switch(GameMode.level){
-				case 2: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_2"; break; }
-				case 3: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_3"; break; }
-				case 4: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_4"; break; }
-				case 5: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_5"; break; }
-				case 6: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_6"; break; }
-				case 7: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_7"; break; }
-				case 8: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_8"; break; }
-				case 9: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_9"; break; }
-				case 10: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_10"; break; }
-				case 11: { gpsIds = "LEADERBOARD_ID_TIME_TRIAL_LEVEL_11"; break; }
+				case 2: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_1; break; }
+				case 3: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_2; break; }
+				case 4: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_3; break; }
+				case 5: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_4; break; }
+				case 6: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_5; break; }
+				case 7: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_6; break; }
+				case 8: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_7; break; }
+				case 9: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_8; break; }
+				case 10: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_9; break; }
+				case 11: { gpsIds = GooglePlayGameServices.LEADERBOARD_TIME_LVL_10; break; }
 				}
 				
 			} else if(mode == GameMode.Modes.Survival){
 				
 				switch(GameMode.level){
-				case 2: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_2"; break; }
-				case 3: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_3"; break; }
-				case 4: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_4"; break; }
-				case 5: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_5"; break; }
-				case 6: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_6"; break; }
-				case 7: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_7"; break; }
-				case 8: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_8"; break; }
-				case 9: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_9"; break; }
-				case 10: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_10"; break; }
-				case 11: { gpsIds = "LEADERBOARD_ID_SURVIVAL_LEVEL_11"; break; }
+				case 2: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_1; break; }
+				case 3: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_2; break; }
+				case 4: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_3; break; }
+				case 5: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_4; break; }
+				case 6: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_5; break; }
+				case 7: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_6; break; }
+				case 8: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_7; break; }
+				case 9: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_8; break; }
+				case 10: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_9; break; }
+				case 11: { gpsIds = GooglePlayGameServices.LEADERBOARD_SURVIVAL_LVL_10; break; }
 				}
 				
 			}
@@ -185,8 +185,7 @@ public class ScoreScreen : MonoBehaviour {
 		if(newL){
 			newLevelUnlockedGO.animation.Play();
 			newLevelUnlockedGO.GetComponent<PositiveFeedback>().enabled = true;
-			// This reuses particlesScore; particlesLvl is not activated here.
-			particlesScore.SetActive(true);
+			particlesLvl.SetActive(true);
 		}
 	}
 

@@ -27,6 +27,7 @@ public class Survival : GameMode {
 	}
 
 	void Update() {
+		comboTimer += Time.deltaTime;
 		time += Time.deltaTime;
 	}
 	

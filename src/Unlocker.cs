@@ -34,7 +34,6 @@ public class Unlocker : GameMode {
 	}
 
 	void Update() {
-		// comboTimer advances here; Survival's Update does not advance it.
 		comboTimer += Time.deltaTime;
 		timeLeft -= Time.deltaTime;
 		timeTM.text = ((int)timeLeft).ToString();
