@@ -67,7 +67,7 @@ public static class Program {
 	}
 
 	/// <summary>The scene, the texts and tappable names in view, and during a round the boxes, front first.</summary>
-	public static string Show() {
+	static string Show() {
 		if(Engine.quit)
 			return "the game quit";
 		GameObject[] seen = Engine.scene.Where(g => g.activeInHierarchy && InView(g)).ToArray();

@@ -10,7 +10,7 @@ namespace UnityEngine {
 		/// <summary>The loaded scene's objects; prefabs made assets by the host are not among them.</summary>
 		public static List<GameObject> scene = new List<GameObject>();
 		/// <summary>The host's builder of each scene, by build index.</summary>
-		public static List<Action> scenes = new List<Action>();
+		static List<Action> scenes = new List<Action>();
 		public static float step = 1f / 30;
 		public static bool quit;
 		internal static bool building;

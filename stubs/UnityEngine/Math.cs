@@ -60,7 +60,7 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
+		public float width, height;
 	}
 
 	public static class Mathf {

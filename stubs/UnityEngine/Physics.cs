@@ -19,15 +19,14 @@ namespace UnityEngine {
 		public GameObject gameObject;
 	}
 
+	/// <summary>An orthographic size of 5: the screen's height is 10 units.</summary>
 	public class Camera : Behaviour {
-		public float orthographicSize = 5;
-
 		public static Camera main {
 			get { return Engine.scene.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
 		}
 
 		float pixelsPerUnit {
-			get { return Screen.height / (2 * orthographicSize); }
+			get { return Screen.height / 10f; }
 		}
 
 		public Ray ScreenPointToRay(Vector3 position) {
