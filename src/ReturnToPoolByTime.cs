@@ -7,14 +7,12 @@ public class ReturnToPoolByTime : MonoBehaviour {
 	public PoolObject<GameObject> pO;
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		temp = time;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// temp is set only in Start, so on reuse the countdown is not restarted, and it keeps
-		// returning the object on every frame.
 		temp -= Time.deltaTime;
 		if(temp < 0 ){
 			pO.pool.ReturnObjectToPool(gameObject);

@@ -58,7 +58,7 @@ public class TimeTrial : GameMode {
 	public override void End(){
 		base.End();
 
-		GoogleAnalyticsHandler.instance.SendEvent("Game", "Time Trial", "Level " + (GameMode.level-1) + "Lives Lost", livesLost);
+		GoogleAnalyticsHandler.instance.SendEvent("Game", "Time Trial", "Level " + (GameMode.level-1) + " Lives Lost", livesLost);
 		// The timer text is moved far off-screen instead of being destroyed.
 		timeTM.gameObject.transform.position = Vector3.one * 9999;
 		scoreScreen.PopUp(_puntos, GameMode.mode);

@@ -131,7 +131,7 @@ public class JobTests : PlayerTest {
 		Assert.True(trial.enabled);
 		Do("wait 0.5");
 		Assert.False(trial.enabled);
-		Assert.Contains("SendEvent(Game, Time Trial, Level 1Lives Lost, 1)", Calls);
+		Assert.Contains("SendEvent(Game, Time Trial, Level 1 Lives Lost, 1)", Calls);
 	}
 
 	[Fact]

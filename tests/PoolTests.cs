@@ -36,5 +36,9 @@ public class PoolTests {
 		Assert.False(byTime.obj.activeSelf);
 		// The oldest object returned is taken again before the pool grows.
 		Assert.Same(byCollision.obj, pool.GetPoolObject().obj);
+		// Taken again, the timed-out object counts its time down afresh.
+		Assert.Same(byTime, pool.GetPoolObject());
+		Engine.Frame();
+		Assert.True(byTime.obj.activeSelf);
 	}
 }

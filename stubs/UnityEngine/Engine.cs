@@ -154,6 +154,8 @@ namespace UnityEngine {
 			if(b != null && !b.awoken){
 				b.awoken = true;
 				Call(b, "Awake");
+				if(b.enabled && b.gameObject.activeInHierarchy)
+					Call(b, "OnEnable");
 			}
 		}
 

@@ -58,8 +58,15 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
+		/// <summary>
+		/// Turning an inactive object on calls OnEnable on its enabled behaviours.
+		/// </summary>
 		public void SetActive(bool value) {
+			bool was = activeInHierarchy;
 			activeSelf = value;
+			if(!was && activeInHierarchy)
+				foreach(MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => b.awoken && b.enabled).ToArray())
+					Engine.Call(b, "OnEnable");
 		}
 
 		public T GetComponent<T>() where T : Component {
