@@ -1,8 +1,8 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The slips of the first commit that gave wrong results, each through the player's scenes.</summary>
-public class SlipTests : PlayerTest {
+/// <summary>Rules of combos, the score screen, the reset popup and the Play Games ids, each through the player's scenes.</summary>
+public class RuleTests : PlayerTest {
 	[Fact]
 	public void SurvivalExtendsTheComboOnlyWithinComboTime() {
 		PlayerPrefs.SetInt("Progress", 3);
